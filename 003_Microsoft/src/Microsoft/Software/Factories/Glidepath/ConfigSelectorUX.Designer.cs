@@ -8,32 +8,20 @@ namespace Microsoft.Software.Factories.Glidepath
             this.OK_btn = new System.Windows.Forms.Button();
             this.Cancel_btn = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // packageList
-            // 
             this.packageList.DisplayMember = "Description";
             this.packageList.Location = new System.Drawing.Point(12, 12);
             this.packageList.Name = "packageList";
             this.packageList.Size = new System.Drawing.Size(400, 160);
-            // 
-            // OK_btn
-            // 
             this.OK_btn.Location = new System.Drawing.Point(256, 185);
             this.OK_btn.Name = "OK_btn";
             this.OK_btn.Size = new System.Drawing.Size(75, 23);
             this.OK_btn.Text = "OK";
             this.OK_btn.Click += new System.EventHandler(this.OK_btn_Click);
-            // 
-            // Cancel_btn
-            // 
             this.Cancel_btn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.Cancel_btn.Location = new System.Drawing.Point(337, 185);
             this.Cancel_btn.Name = "Cancel_btn";
             this.Cancel_btn.Size = new System.Drawing.Size(75, 23);
             this.Cancel_btn.Text = "Cancel";
-            // 
-            // ConfigSelectorUX
-            // 
             this.AcceptButton = this.OK_btn;
             this.CancelButton = this.Cancel_btn;
             this.ClientSize = new System.Drawing.Size(424, 220);

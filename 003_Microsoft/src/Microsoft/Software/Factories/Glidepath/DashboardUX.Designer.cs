@@ -6,14 +6,8 @@ namespace Microsoft.Software.Factories.Glidepath
         {
             this.configList = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
-            // 
-            // configList
-            // 
             this.configList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.configList.Name = "configList";
-            // 
-            // DashboardUX
-            // 
             this.ClientSize = new System.Drawing.Size(424, 200);
             this.Controls.Add(this.configList);
             this.Name = "DashboardUX";

@@ -5,9 +5,6 @@ namespace Microsoft.Software.Factories.Glidepath
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            // 
-            // FactorySelectUX
-            // 
             this.Name = "FactorySelectUX";
             this.Text = "Select Factories";
             this.ResumeLayout(false);

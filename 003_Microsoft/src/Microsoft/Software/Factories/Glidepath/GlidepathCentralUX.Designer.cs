@@ -9,41 +9,26 @@ namespace Microsoft.Software.Factories.Glidepath
             this.faqLink = new System.Windows.Forms.LinkLabel();
             this.castLink = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
-            // 
-            // blogLink
-            // 
             this.blogLink.AutoSize = true;
             this.blogLink.Location = new System.Drawing.Point(12, 12);
             this.blogLink.Name = "blogLink";
             this.blogLink.Text = "Project Glidepath Blog";
             this.blogLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Link_LinkClicked);
-            // 
-            // forumLink
-            // 
             this.forumLink.AutoSize = true;
             this.forumLink.Location = new System.Drawing.Point(12, 37);
             this.forumLink.Name = "forumLink";
             this.forumLink.Text = "Forum";
             this.forumLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Link_LinkClicked);
-            // 
-            // faqLink
-            // 
             this.faqLink.AutoSize = true;
             this.faqLink.Location = new System.Drawing.Point(12, 62);
             this.faqLink.Name = "faqLink";
             this.faqLink.Text = "FAQ";
             this.faqLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Link_LinkClicked);
-            // 
-            // castLink
-            // 
             this.castLink.AutoSize = true;
             this.castLink.Location = new System.Drawing.Point(12, 87);
             this.castLink.Name = "castLink";
             this.castLink.Text = "Webcasts";
             this.castLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Link_LinkClicked);
-            // 
-            // GlidepathCentralUX
-            // 
             this.ClientSize = new System.Drawing.Size(200, 120);
             this.Controls.Add(this.castLink);
             this.Controls.Add(this.faqLink);

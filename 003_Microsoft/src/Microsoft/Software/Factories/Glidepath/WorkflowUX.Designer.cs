@@ -6,17 +6,11 @@ namespace Microsoft.Software.Factories.Glidepath
         {
             this.workflowText = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
-            // 
-            // workflowText
-            // 
             this.workflowText.Dock = System.Windows.Forms.DockStyle.Fill;
             this.workflowText.Multiline = true;
             this.workflowText.Name = "workflowText";
             this.workflowText.ReadOnly = true;
             this.workflowText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            // 
-            // WorkflowUX
-            // 
             this.ClientSize = new System.Drawing.Size(500, 300);
             this.Controls.Add(this.workflowText);
             this.Name = "WorkflowUX";
