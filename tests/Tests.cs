@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using EnvDTE;
@@ -54,7 +55,10 @@ public class GlidepathTests
 
     // Runs a program's Main; `user` acts on each dialog it shows, which is closed afterwards if still
     // open. Returns what the program wrote to the console.
-    string Run(string program, Action<Form> user, params string[] args)
+    string Run(string program, Action<Form> user, params string[] args) =>
+        Act(user, () => Assembly.Load(program).EntryPoint.Invoke(null, new object[] { args }));
+
+    string Act(Action<Form> user, Action job)
     {
         StringWriter console = new StringWriter();
         TextWriter stdout = Console.Out;
@@ -73,7 +77,7 @@ public class GlidepathTests
         timer.Start();
         try
         {
-            Assembly.Load(program).EntryPoint.Invoke(null, new object[] { args });
+            job();
         }
         finally
         {
@@ -436,5 +440,21 @@ public class GlidepathTests
         GPMultiItem kept = Assert.Single(Tag(tag).item);
         Assert.Equal(Key("B"), kept.config);
         Assert.Equal(saved.item[1].undo, kept.undo);
+    }
+
+    [Fact]
+    public void MultiConfigKeepsTheFactoryUndoAfterACommandTypeInOneSession()
+    {
+        Update("-gpDIR", MakeUpdate("up1", "Logging.config", "A"));
+        Update("-gpDIR", MakeUpdate("up2", "Microsoft.Glidepath.Factory.config", "B"));
+        GlidepathMultiConfig plugin = new GlidepathMultiConfig();
+        GPContextBase context = new GPContextBase(Context().DTE, (IUIService)Activator.CreateInstance(Assembly.Load("DevEnv").GetType("UIService")), new Project(project));
+        foreach (string command in new[] { "Logging.config", "Microsoft.Glidepath.Factory.config" })
+            Act(form =>
+            {
+                Find<CheckedListBox>(form, "itemList").SetItemChecked(0, true);
+                Click(form, "OK_btn");
+            }, () => plugin.execute(command, context));
+        Assert.NotNull(Assert.Single(Tag("FactoryConfig").item).undo);
     }
 }

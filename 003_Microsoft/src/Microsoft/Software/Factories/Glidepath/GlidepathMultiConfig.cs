@@ -194,6 +194,7 @@ namespace Microsoft.Software.Factories.Glidepath {
 		}
 
 		private void configureOneFactoryConfig(FactorySelectUX.ListItem li) {
+            this.currentItem = null;
             this.currentFactoryItem = li;
             GPServices.Log("CONFIG factory: " + li.description);
 			GPActionArgs gpArgs = new GPActionArgs(new Guid(li.GUID), _target, _UIService);
@@ -297,8 +298,8 @@ namespace Microsoft.Software.Factories.Glidepath {
 
         /// <summary>
         /// Only Undo events matter. Their GUID is the action that later reverses the current
-        /// change. It goes to currentItem whenever that field has been set, otherwise to
-        /// currentFactoryItem.
+        /// change. It goes to currentItem when that field is set (configuring a factory row clears
+        /// it), otherwise to currentFactoryItem.
         /// </summary>
         private void GPEventCallback(GlidepathEventArgs args) {
             if (args.EventType == GPEventType.Undo) {
