@@ -53,13 +53,14 @@ namespace Microsoft.Software.Factories.Glidepath
                     // Separator lines bracket one solution session in the log.
                     GPServices.Log("=========================================================================");
                     GPServices.Log("Solution Opened: " + context.DTE.Solution.FullName + " by " + GPServices.CEPHandle());
-                    RSSCheckUX cUX = new RSSCheckUX();
                     // The match is exact and case-sensitive, so any value other than FALSE,
-                    // including a missing key, shows the reminder.
-                    string dontShow = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Glidepath",
-                                     @"SHOWRSSREMINDER", @"TRUE");
+                    // including a missing key, shows the reminder. The user's own value comes first.
+                    string dontShow = (string)(Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", null)
+                                     ?? Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Glidepath",
+                                     @"SHOWRSSREMINDER", @"TRUE"));
                     if (dontShow != @"FALSE")
-                        uiService.ShowDialog(cUX);
+                        using (RSSCheckUX cUX = new RSSCheckUX())
+                            uiService.ShowDialog(cUX);
                     break;
                 case "SOLUTIONCLOSED":
                     GPServices.Log("Solution Closed: " + context.DTE.Solution.FullName + " by " + GPServices.CEPHandle());

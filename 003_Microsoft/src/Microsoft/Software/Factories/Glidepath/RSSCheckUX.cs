@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Security;
 using Microsoft.Win32;
  
 
@@ -17,9 +18,16 @@ namespace Microsoft.Software.Factories.Glidepath
         private void OK_btn_Click(object sender, EventArgs e)
         {
             // Storing FALSE here stops the reminder that SOLUTIONOPENED shows each time a solution
-            // opens.
+            // opens; a user who may not write the machine-wide key stores it for himself.
             if (dontShowCheckBox.Checked)
-                Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", @"FALSE");
+                try
+                {
+                    Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", @"FALSE");
+                }
+                catch (Exception ex) when (ex is UnauthorizedAccessException || ex is SecurityException)
+                {
+                    Registry.SetValue(@"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", @"FALSE");
+                }
             Close();
         }
    
