@@ -194,7 +194,6 @@ namespace Microsoft.Software.Factories.Glidepath
                             // the target runs, then switches to the new selection.
                             contextItem = context.Solution["CONFIG" + command, true];
                             contextItem.Value = cs.previousSelectedGUID;
-                            string previousGUID = cs.previousSelectedGUID;
                             Guid gpId = GPServices.ExtractGuid(GPServices.gpa.gp4, context.Target);
 
                             // An empty GUID means no action is recorded on the target, so none is
