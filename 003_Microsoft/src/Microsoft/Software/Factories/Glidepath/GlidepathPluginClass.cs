@@ -55,10 +55,10 @@ namespace Microsoft.Software.Factories.Glidepath
                     GPServices.Log("Solution Opened: " + context.DTE.Solution.FullName + " by " + GPServices.CEPHandle());
                     // The match is exact and case-sensitive, so any value other than FALSE,
                     // including a missing key, shows the reminder. The user's own value comes first.
-                    string dontShow = (string)(Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", null)
+                    string showReminder = (string)(Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\Microsoft\Glidepath", @"SHOWRSSREMINDER", null)
                                      ?? Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Glidepath",
                                      @"SHOWRSSREMINDER", @"TRUE"));
-                    if (dontShow != @"FALSE")
+                    if (showReminder != @"FALSE")
                         using (RSSCheckUX cUX = new RSSCheckUX())
                             uiService.ShowDialog(cUX);
                     break;
