@@ -121,7 +121,7 @@ namespace Microsoft.Software.Factories.Glidepath {
 
 			xs.Serialize(writer, gpm);
 
-			Microsoft.Software.Factories.Glidepath.GPServices.SetXMLString(myGuid, tagBase, this._target, sb.ToString());
+			GPServices.SetXMLString(myGuid, tagBase, this._target, sb.ToString());
 		}
 
 		private void writeFactoryTag(List<FactorySelectUX.ListItem> list) {
@@ -148,7 +148,7 @@ namespace Microsoft.Software.Factories.Glidepath {
 
 			xs.Serialize(writer, gpm);
 
-			Microsoft.Software.Factories.Glidepath.GPServices.SetXMLString(myGuid, factoryTagBase, this._target, sb.ToString());
+			GPServices.SetXMLString(myGuid, factoryTagBase, this._target, sb.ToString());
 		}
 
 		private void undoOneConfig(MultiSelectUX.ListItem li) {
